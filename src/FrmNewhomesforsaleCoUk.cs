@@ -9,7 +9,6 @@ using Microsoft.Web.WebView2.Core;
 using static Sunny.UI.BaseConfig<Obsalin.CT>;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
-using Sunny.UI.Win32;
 using Newtonsoft.Json;
 using MessageBox = Sunny.UI.UIMessageBox;
 using Mapster;
@@ -35,7 +34,7 @@ namespace Obsalin
 
                 Invoke(new Action(() =>
                 {
-                    Result.AddDatas(Session.Result.Datas);
+                    Result.AddDatas(Session.Results);
                 }));
 
                 NomerLooping = 2;
