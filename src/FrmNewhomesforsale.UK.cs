@@ -154,7 +154,8 @@ namespace Obsalin
             }
         }
 
-        /// <summary>A header row, then one row per lead.</summary>
+        /// <summary>A header row, then one row per lead, every value as text (a phone keeps its
+        /// leading zero).</summary>
         internal void ExportToExcel(string fileName)
         {
             string[] columns = { "Name", "Phone", "Phone2", "Address", "City", "State", "Country", "Website", "Category", "Url", "Photo" };
@@ -163,10 +164,11 @@ namespace Obsalin
                 var sheet = workbook.AddWorksheet(ToolName);
                 for (int col = 0; col < columns.Length; col++)
                 {
-                    sheet.Cell(1, col + 1).Value = columns[col];
+                    sheet.Cell(1, col + 1).SetValue(columns[col]);
                     for (int row = 0; row < Result.Datas.Count; row++)
                     {
-                        sheet.Cell(row + 2, col + 1).Value = typeof(Lead).GetProperty(columns[col]).GetValue(Result.Datas[row]);
+                        string value = (string)typeof(Lead).GetProperty(columns[col]).GetValue(Result.Datas[row]);
+                        sheet.Cell(row + 2, col + 1).SetValue(value ?? "");
                     }
                 }
                 workbook.SaveAs(fileName);

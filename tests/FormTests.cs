@@ -17,7 +17,7 @@ public class FormTests
 
     static Lead NewLead(string name)
     {
-        return new Lead { Name = name, Phone = "441132000000", City = "Leeds", Url = "https://www.newhomesforsale.co.uk/a/b/c/d/" + name };
+        return new Lead { Name = name, Phone = "01132000000", City = "Leeds", Url = "https://www.newhomesforsale.co.uk/a/b/c/d/" + name };
     }
 
     [Fact]
@@ -238,7 +238,7 @@ public class FormTests
                 Assert.Equal(new[] { "Name", "Phone", "Phone2", "Address", "City", "State", "Country", "Website", "Category", "Url", "Photo" },
                     sheet.Row(1).CellsUsed().Select(c => c.GetString()));
                 Assert.Equal("Oak", sheet.Cell(2, 1).GetString());
-                Assert.Equal("441132000000", sheet.Cell(2, 2).GetString());
+                Assert.Equal("01132000000", sheet.Cell(2, 2).GetString());
                 Assert.Equal("Leeds", sheet.Cell(3, 5).GetString());
                 Assert.Equal(3, sheet.LastRowUsed().RowNumber());
             }
