@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Obsalin;
 using Xunit;
 
@@ -36,11 +37,11 @@ public class RulesTests
     }
 
     [Fact]
-    public void WebView2Helper_GivesNothingForAnEmptyOrFailingQuery()
+    public async Task WebView2Helper_GivesNothingForAnEmptyOrFailingQuery()
     {
-        Assert.Empty(WebView2Helper.FindElementsSafe(null, "//a", true).Result);
-        Assert.Null(WebView2Helper.FindElementSafe(null, "", true).Result);
-        Assert.Null(WebView2Helper.WaitElementSafe(null, "//a", true, 300).Result);
+        Assert.Empty(await WebView2Helper.FindElementsSafe(null, "//a", true));
+        Assert.Null(await WebView2Helper.FindElementSafe(null, "", true));
+        Assert.Null(await WebView2Helper.WaitElementSafe(null, "//a", true, 300));
     }
 
     [Fact]
