@@ -165,9 +165,10 @@ namespace Obsalin
                 for (int col = 0; col < columns.Length; col++)
                 {
                     sheet.Cell(1, col + 1).SetValue(columns[col]);
+                    var property = typeof(Lead).GetProperty(columns[col]);
                     for (int row = 0; row < Result.Datas.Count; row++)
                     {
-                        string value = (string)typeof(Lead).GetProperty(columns[col]).GetValue(Result.Datas[row]);
+                        string value = (string)property.GetValue(Result.Datas[row]);
                         sheet.Cell(row + 2, col + 1).SetValue(value ?? "");
                     }
                 }
