@@ -62,6 +62,7 @@ namespace Obsalin
                     {
                         AddLog(Module1.SERT("그그그", 427027619), Module1.SERT("儆儡儩儠", 978866511), true);
                         StopScrape();
+                        return;
                     }
 
                     scrapePhase = 4;

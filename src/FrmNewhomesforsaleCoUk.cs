@@ -89,7 +89,7 @@ namespace Obsalin
                     if (driver == null)
                     {
                         AddLog(Sunny.UI.BaseConfig<CT>.Current.WaitExtract, StringHelper.CoreHelper("æƒ¤æƒæƒ§æƒ æ‚æƒæ·æ€æˆæˆ˜æˆæ€æˆæˆš"), true);
-                        return;
+                        continue;
                     }
 
                     // Property Name

@@ -53,7 +53,7 @@ public class FormTests
                 Ui.Find<TextBox>(form, "Category").Text = "Leeds";
                 Ui.Find<NumericUpDown>(form, "LimitResults").Value = 3;
                 Ui.Find<Button>(form, "BtnProses").PerformClick();
-                Ui.Pump(() => !form.Session.IsProcessing && form.Session.Logs.Count >= 2);
+                Ui.Pump(() => !form.Session.IsProcessing && form.Session.Logs.Count >= 1);
 
                 var saved = Ui.Saved();
                 Assert.Equal("Leeds", saved.Category);
@@ -63,10 +63,11 @@ public class FormTests
                 Assert.Equal("", saved.LastProcess);
                 Assert.Equal(CT.Current.Start, Ui.Find<Button>(form, "BtnProses").Text);
                 Assert.True(Ui.Find<TextBox>(form, "Category").Enabled);
-                // The log: no card found, then the limit; in the window and in the session.
+                // The log: no card found, in the window and in the session; the stopped run
+                // goes on to no next page.
                 Assert.Contains(form.Session.Logs, l => l.Type == "儆儡儩儠");
                 Assert.Equal(form.Session.Logs.Count, Ui.Find<ListBox>(form, "LogList").Items.Count);
-                Assert.Contains(Ui.Find<ListBox>(form, "LogList").Items.Cast<string>(), i => i.EndsWith(CT.Current.LimitResults));
+                Assert.DoesNotContain(Ui.Find<ListBox>(form, "LogList").Items.Cast<string>(), i => i.EndsWith(CT.Current.LimitResults));
                 Assert.Contains(saved.Logs, l => l.Type == "儆儡儩儠");
             }
         });
@@ -97,9 +98,13 @@ public class FormTests
                 Assert.Equal(1, Ui.Find<DataGridView>(form, "Grid").Rows.Count);
                 Assert.Equal("https://www.newhomesforsale.co.uk/a/b/c/d/1", Ui.Find<BrowserView>(form, "Browser").WebView.CoreWebView2.Source);
 
-                // The stand-in page never shows the details: the wait runs out and is logged.
-                Ui.Pump(() => form.Session.Logs.Any(l => l.Message == CT.Current.WaitExtract), 40000);
-                Assert.Contains(form.Session.Logs, l => l.Message == CT.Current.WaitExtract);
+                // The stand-in page never shows the details: the wait runs out, is logged, and the
+                // run goes on to the next listing.
+                var browser = Ui.Find<BrowserView>(form, "Browser").WebView.CoreWebView2;
+                Ui.Pump(() => browser.Source.EndsWith("/2"), 40000);
+                Assert.Single(form.Session.Logs, l => l.Message == CT.Current.WaitExtract);
+                Assert.Equal("https://www.newhomesforsale.co.uk/a/b/c/d/2", browser.Source);
+                Assert.True(form.Session.IsProcessing);
                 Assert.True(Ui.Saved().LastUpdate > opened, "timerSaveSetting saves while the run goes on");
 
                 proses.PerformClick();
@@ -109,6 +114,9 @@ public class FormTests
                 Assert.False(progres.Visible);
                 Assert.True(Ui.Find<Button>(form, "BtnExportToExcel").Visible);
                 Assert.False(Ui.Saved().IsProcessing);
+
+                // The wait under way runs out before the window closes; the stopped run ends there.
+                Ui.Pump(() => form.Session.Logs.Count(l => l.Message == CT.Current.WaitExtract) == 2, 40000);
             }
         });
     }
