@@ -90,15 +90,15 @@ namespace Obsalin
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-                step = 2; if (IntervalListMin.Text == "") IntervalListMin.Text = "-";
-                if (IntervalListMax.Text == "") IntervalListMax.Text = "-";
-                if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "-";
-                if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "-";
-                if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "-";
-                if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "-";
-                if (StringHelper.Right(FilterUrls.Text, 1) == "\r\n")
+                step = 2; if (IntervalListMin.Text == "") IntervalListMin.Text = "0";
+                if (IntervalListMax.Text == "") IntervalListMax.Text = "0";
+                if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "0";
+                if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "0";
+                if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "0";
+                if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "0";
+                if (StringHelper.Right(FilterUrls.Text, 2) == "\r\n")
                 {
-                    FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
+                    FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 2);
                 }
 
                 step = 3;
@@ -121,6 +121,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"StgStep: {step} Error: {ex.Message}", "iUKlℶჯ");
+                DialogResult = System.Windows.Forms.DialogResult.None;
+                System.Windows.Forms.MessageBox.Show(this, ex.Message, Text);
             }
         }
 

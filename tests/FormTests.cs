@@ -180,7 +180,7 @@ public class FormTests
     }
 
     [Fact]
-    public void Options_ResetShowsTheDefaultsAndAnEmptiedIntervalChangesNone()
+    public void Options_ResetShowsTheDefaultsAndAnEmptiedIntervalIsSavedAsZero()
     {
         Ui.Run(() =>
         {
@@ -204,9 +204,9 @@ public class FormTests
                 Console.SetOut(stdout);
 
                 var cfg = Ui.Saved().Cfg;
-                Assert.Equal(3, cfg.IntervalListMin);
-                Assert.Equal(7, cfg.IntervalDetailMax);
-                Assert.Contains("StgStep: 3", console.ToString());
+                Assert.Equal(0, cfg.IntervalListMin);
+                Assert.Equal(5, cfg.IntervalDetailMax);
+                Assert.DoesNotContain("StgStep", console.ToString());
             }
         });
     }
