@@ -7,10 +7,10 @@ namespace Obsalin
 {
     public partial class FrmNewhomesforsaleCoUk : FrmWithCallBack
     {
-        private async Task ScrapAsync()
+        private async Task ScrapeAsync()
         {
             int scrapePhase = 0;
-            var ndList = new DataList();
+            var card = new DataList();
             try
             {
                 while (true)
@@ -49,7 +49,7 @@ namespace Obsalin
                         _ = secondBtn.ClickAsync();
                     }
 
-                    // ---- Phase 1: Extract ALL product cards ----
+                    // The listing cards of this page
                     scrapePhase = 3;
                     string cardXPathKode = App.ProsesCode(ToolId, Module1.SERT("殥常だぬするのぽのほっどおねらややぬぬすたいるぬほ常殥みぬみぬどみらぜやを", 393843037));
                     if (string.IsNullOrEmpty(cardXPathKode))
@@ -84,23 +84,22 @@ namespace Obsalin
                         var title = await link.XPathAsync(nameKode);
                         if (title.Length > 0)
                         {
-                            ndList.Name = await title[0].EvaluateFunctionAsync<string>(Module1.SERT("代ふ疹ぬはか脅脅", 591433825), title[0]);
-                            ndList.Url = await title[0].EvaluateFunctionAsync<string>(Module1.SERT("絛高坦񂛬񌭵切坷坷切卙卙坷卿卙", 1453256552), title[0]);
+                            card.Name = await title[0].EvaluateFunctionAsync<string>(Module1.SERT("代ふ疹ぬはか脅脅", 591433825), title[0]);
+                            card.Url = await title[0].EvaluateFunctionAsync<string>(Module1.SERT("絛高坦񂛬񌭵切坷坷切卙卙坷卿卙", 1453256552), title[0]);
                         }
 
                         scrapePhase = 7;
-                        bool anyNotEmoty = !string.IsNullOrEmpty(ndList.Url);
-                        if (anyNotEmoty)
+                        if (!string.IsNullOrEmpty(card.Url))
                         {
                             scrapePhase = 8;
-                            string[] idArray = ndList.Url.Split(new char[] {  '/' });
+                            string[] idArray = card.Url.Split(new char[] {  '/' });
                             if (idArray.Length > 6)
                             {
                                 string extId = idArray[6];
                                 int count = Session.Targets.Where(x => x.ExtId == extId).Count();
                                 if (count == 0)
                                 {
-                                    Session.Targets.Add(new LeadTarget(extId, ndList.Name, ndList.Url, ToolCode, Session.SearchKeyword));
+                                    Session.Targets.Add(new LeadTarget(extId, card.Name, card.Url, ToolCode, Session.SearchKeyword));
                                 }
                             }
                         }
@@ -115,7 +114,7 @@ namespace Obsalin
                     scrapePhase = 11;
                     if (Session.Targets.Count < Session.TargetLimit)
                     {
-                        // ---- Phase 2: Pagination ----
+                        // The next page
                         scrapePhase = 12;
                         string nextKode = App.ProsesCode(ToolId, Module1.SERT("", 1065406951));
                         if (string.IsNullOrEmpty(nextKode))
@@ -137,7 +136,7 @@ namespace Obsalin
                             continue;
                         }
 
-                        AddLog(Sunny.UI.BaseConfig<CT>.Current.LimitResults, Module1.SERT("ᮑ᮶ᮾ᮷", 980425688), true);
+                        AddLog(CT.Current.LimitResults, Module1.SERT("ᮑ᮶ᮾ᮷", 980425688), true);
                     }
 
                     break;

@@ -125,7 +125,7 @@ namespace Obsalin
             Session.SearchKeyword = Category.Text;
             Session.TargetLimit = (int)LimitResults.Value;
             LockControls();
-            await ScrapAsync();
+            await ScrapeAsync();
             if (Session.IsProcessing)
             {
                 Session.LastProcess = Module1.SERT("ﰯﰍﰜﰬﰍﰜﰉﰁﰄ", 961543268);
