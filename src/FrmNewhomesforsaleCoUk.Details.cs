@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebView2.DevTools.Dom;
 using Microsoft.Web.WebView2.Core;
-using static Sunny.UI.BaseConfig<Obsalin.CT>;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
@@ -48,15 +47,13 @@ namespace Obsalin
                     }
 
                     NomerLooping = 3;
-                    var currTarget = targetItem;
-
-                    Lead itemLead = currTarget.Adapt<Lead>();
+                    Lead itemLead = targetItem.Adapt<Lead>();
 
                     index++;
 
                     url = itemLead.Url;
 
-                    AddLog(string.Format("", Sunny.UI.BaseConfig<CT>.Current.GetDetail, index,
+                    AddLog(string.Format("", CT.Current.GetDetail, index,
                         total, itemLead.Name), "");
 
                     await Browser.NavigateAndWaitAsync(itemLead.Url, loadTimeout: 30000);
@@ -80,15 +77,15 @@ namespace Obsalin
                     itemLead.Category = Session.Category;
                     // Category
 
-                    // Driver Wait
+                    // Wait for the details
                     NomerLooping = 6;
                     string waitCode = App.ProsesCode(this.ToolId, StringHelper.CoreHelper("(å°æ½‘å¨æ‚å¨å¯‘æ‘è¦æŽ…æŽ‰æŽå«æŠæ‰æå©æŽˆæŽ‰å¨æŽå¨æŽ·"));
                     if (string.IsNullOrEmpty(waitCode))
                         waitCode = StringHelper.CoreHelper("å¯ˆå¯å­å¯•å¯å¯—å¯…å°å°„");
-                    var driver = await WebView2Helper.WaitElementSafe(Driver, waitCode, true, 30000);
-                    if (driver == null)
+                    var details = await WebView2Helper.WaitElementSafe(Driver, waitCode, true, 30000);
+                    if (details == null)
                     {
-                        AddLog(Sunny.UI.BaseConfig<CT>.Current.WaitExtract, StringHelper.CoreHelper("æƒ¤æƒæƒ§æƒ æ‚æƒæ·æ€æˆæˆ˜æˆæ€æˆæˆš"), true);
+                        AddLog(CT.Current.WaitExtract, StringHelper.CoreHelper("æƒ¤æƒæƒ§æƒ æ‚æƒæ·æ€æˆæˆ˜æˆæ€æˆæˆš"), true);
                         continue;
                     }
 
@@ -109,10 +106,10 @@ namespace Obsalin
                     }
 
                     NomerLooping = 9;
-                    string loopingCode = App.ProsesCode(this.ToolId, StringHelper.CoreHelper("à½à½¿à½©à½ à¾à½¿à½±à½´à½–à¼†à¼†à¼†à¾à½ºà½¶à¼à¼à¼"));
-                    if (string.IsNullOrEmpty(loopingCode))
-                        loopingCode = StringHelper.CoreHelper("ጬጬጏጯጬጯ–ጻጷጵ–ጲጵጺጲጶ");
-                    var listPhotos = await driver.XPathAsync(loopingCode);
+                    string photoCode = App.ProsesCode(this.ToolId, StringHelper.CoreHelper("à½à½¿à½©à½ à¾à½¿à½±à½´à½–à¼†à¼†à¼†à¾à½ºà½¶à¼à¼à¼"));
+                    if (string.IsNullOrEmpty(photoCode))
+                        photoCode = StringHelper.CoreHelper("ጬጬጏጯጬጯ–ጻጷጵ–ጲጵጺጲጶ");
+                    var listPhotos = await details.XPathAsync(photoCode);
                     if (listPhotos.Length > 0)
                     {
                         itemLead.Photo = await listPhotos[0].EvaluateFunctionAsync<string>(StringHelper.CoreHelper("ãŸºãŸºãŽ£ãŽ¡ãŸ¸ãŽ”ãŸ»ãŽ®ãŒ”ãŸ¥ãŽ­ãŸ»ãŽ±ãŽ²ãŸ¥ãŽ‚"), listPhotos[0]);
@@ -122,7 +119,7 @@ namespace Obsalin
                     string addressCode = App.ProsesCode(this.ToolId, StringHelper.CoreHelper("ã…“ã… ã…£ã…”ã…£ã…˜ã…–ã…Ÿã…˜ã…•ã…‘ã…¡ã… ã… ã…¤ã…¥ã…’ã…¡ã…¥ã…˜ã…¤ã…¤ã…¡ã…¤ã…¤ã…”ã…¥ã…˜ã… ã… ã…£"));
                     if (string.IsNullOrEmpty(addressCode))
                         addressCode = StringHelper.CoreHelper("á„Ìá„¤á„Žá…µá„Ìá„¤á„˜á„á„žì††í‹„í‡†íŒˆì„’ìš·á„Ìá„¤á„˜á„Žá…¡í‹—í‹”í‡Ÿí…µíŒˆë®¶");
-                    var listAddresses = await driver.XPathAsync(addressCode);
+                    var listAddresses = await details.XPathAsync(addressCode);
                     if (listAddresses.Length > 0)
                     {
                         itemLead.Address = await listAddresses.First().EvaluateFunctionAsync<string>(StringHelper.CoreHelper("á„£á„¡á„á„±á„§á„¡á„ˆá„‹á„µá„Ž" + " á„Œá„¡á„‰á„´á„Žá„¡á„ºá†¨" + " á„¡á„¹á„…á„µá„žá„¡á„»á†¨" + " á„žá„µá„®á„€á„µá†«" + " á„›á„©á„¡á„²á†¯"), listAddresses.First());
@@ -154,7 +151,7 @@ namespace Obsalin
                     string phoneCode = App.ProsesCode(this.ToolId, StringHelper.CoreHelper("å¸‰å¸œå¸Žå¸™å¸†å¸–åž„å¸Žå¸™åž‚å¸„å¸ƒå¸ˆå¸ˆå¸©"));
                     if (string.IsNullOrEmpty(phoneCode))
                         phoneCode = StringHelper.CoreHelper("å¸‰å¸œå¸Žå¸™å¸†å¸–åž„å¸Žå¸™åž‚å¸„å¸ƒå¸ˆå¸ˆå¸©");
-                    var phoneList = await driver.XPathAsync(phoneCode);
+                    var phoneList = await details.XPathAsync(phoneCode);
                     if (phoneList.Length > 0)
                     {
                         itemLead.Phone = await phoneList.First().EvaluateFunctionAsync<string>(StringHelper.CoreHelper("à¦à¦±à¦±à¥ˆà§¿à¦¿à§²ðˆŸ˜à¥¿àª–àªŽàªŽàª˜àª«àªŽàª˜àª’àª•à¦¿à¦–à¦¿à§²ðˆŸ˜"), phoneList.First());
@@ -212,8 +209,8 @@ namespace Obsalin
                             Lead oldItem = Result.Datas.Where(c => c.ExtId == itemLead.ExtId).FirstOrDefault();
                             if (oldItem != null)
                             {
-                                AddLog(string.Format(Sunny.UI.BaseConfig<CT>.Current.DuplicateData,
-                                    NomerLooping, itemLead.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData), StringHelper.CoreHelper("ê°Ÿê ¼ê ›ê ˜ê ’ê €ê ¸ê ­ê ¡ê ´ê °ê °ê °ê Œ"));
+                                AddLog(string.Format(CT.Current.DuplicateData,
+                                    NomerLooping, itemLead.Url, CT.Current.DuplicateData), StringHelper.CoreHelper("ê°Ÿê ¼ê ›ê ˜ê ’ê €ê ¸ê ­ê ¡ê ´ê °ê °ê °ê Œ"));
                                 Session.Targets.RemoveAll(x => x.Url == itemLead.Url);
                                 isDuplicate = true;
                             }
@@ -240,17 +237,17 @@ namespace Obsalin
                             {
                                 Result.GetAllData(tabRes);
                             }));
-                            Session.LastUpdate = System.DateTime.Now;
+                            Session.LastUpdate = DateTime.Now;
 
                             SaveSession(false);
 
                             if (accountStatusSite == null)
                             {
-                                accountStatusSite = CallSite<Action<CallSite, object, Account, string>>.Create(Binder.InvokeMember(CSharpBinderFlags.ResultDiscarded, StringHelper.CoreHelper("ãªµã¤¨ãœ¨ãª¦ã©¤ãŸ”ãŸœãŸ”ãŸ–ãªµã¤¨ãœ¨ãª¦ã©¤"), null, typeof(FrmNewhomesforsaleCoUk), (IEnumerable<Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo>)new Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo[3]
+                                accountStatusSite = CallSite<Action<CallSite, object, Account, string>>.Create(Binder.InvokeMember(CSharpBinderFlags.ResultDiscarded, StringHelper.CoreHelper("ãªµã¤¨ãœ¨ãª¦ã©¤ãŸ”ãŸœãŸ”ãŸ–ãªµã¤¨ãœ¨ãª¦ã©¤"), null, typeof(FrmNewhomesforsaleCoUk), new CSharpArgumentInfo[]
                                                 {
-                                                    Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo.Create(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfoFlags.None, null),
-                                                    Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo.Create(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfoFlags.UseCompileTimeType, null),
-                                                    Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo.Create(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfoFlags.UseCompileTimeType, null)
+                                                    CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null),
+                                                    CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null),
+                                                    CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null)
                                                 }));
                             }
 
@@ -285,7 +282,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = "";
-                Session.LastUpdate = System.DateTime.Now;
+                Session.LastUpdate = DateTime.Now;
                 SaveSession(false);
 
                 NomerLooping = 21;
@@ -305,7 +302,7 @@ namespace Obsalin
 
                 Browser.WebView.CoreWebView2.Navigate(url);
 
-                string Completed = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace(StringHelper.CoreHelper("ê¨•ê¯ê ‰ê "), ToolName);
+                string Completed = CT.Current.Completed.Replace(StringHelper.CoreHelper("ê¨•ê¯ê ‰ê "), ToolName);
                 AddLog(Completed, StringHelper.CoreHelper("ïº‹ï¹ï º"));
                 ShowSuccessDialog(Completed, true);
             }
