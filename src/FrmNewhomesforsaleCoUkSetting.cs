@@ -194,13 +194,13 @@ namespace Obsalin
                         {
                             fpst.Add(init + fpi + "⇒");
                         }
-                        text = (string.Join("⇒", fpst));
+                        text = string.Join("⇒", fpst);
                     }
                 }
             }
             catch (Exception ex)
             {
-                App.Debug(string.Concat("Error: ", ex.Message), "ℶݔݔݕݔݔ");
+                App.Debug("Error: " + ex.Message, "ℶݔݔݕݔݔ");
             }
             FilterPhoneInitialInfo.Text = text + "⇒" + CT.Current.PhoneInitial;
         }
